@@ -184,6 +184,9 @@ namespace Anchor.Labyrinth.Forms
             MessageBox.Show(this, text, Text);
         }
 
+        /// <summary>
+        /// Открывает лабиринт из файла; при ошибке оставляет прежний.
+        /// </summary>
         void OnOpen(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
@@ -204,6 +207,9 @@ namespace Anchor.Labyrinth.Forms
             }
         }
 
+        /// <summary>
+        /// Создает пустой лабиринт заданных в диалоге размеров.
+        /// </summary>
         void OnNew(object sender, EventArgs e)
         {
             using (NewMazeForm dialog = new NewMazeForm())
@@ -213,18 +219,27 @@ namespace Anchor.Labyrinth.Forms
             }
         }
 
+        /// <summary>
+        /// Показывает следующий уровень.
+        /// </summary>
         void OnLevelUp(object sender, EventArgs e)
         {
             _maze.MoveUp();
             UpdateView();
         }
 
+        /// <summary>
+        /// Показывает предыдущий уровень.
+        /// </summary>
         void OnLevelDown(object sender, EventArgs e)
         {
             _maze.MoveDown();
             UpdateView();
         }
 
+        /// <summary>
+        /// Выбирает вид ячейки для рисования.
+        /// </summary>
         void OnBrush(object sender, EventArgs e)
         {
             foreach (ToolStripMenuItem item in _wallPaint.DropDownItems)
@@ -232,6 +247,9 @@ namespace Anchor.Labyrinth.Forms
             _brush = (CellType)((ToolStripItem)sender).Tag;
         }
 
+        /// <summary>
+        /// Рисует выбранный вид в ячейке под мышью.
+        /// </summary>
         void OnCanvasClick(object sender, MouseEventArgs e)
         {
             int row = e.Y / CellSize;
@@ -242,6 +260,9 @@ namespace Anchor.Labyrinth.Forms
             _canvas.Invalidate();
         }
 
+        /// <summary>
+        /// Решает лабиринт и показывает путь или причину неудачи.
+        /// </summary>
         void OnPath(object sender, EventArgs e)
         {
             try
@@ -256,12 +277,18 @@ namespace Anchor.Labyrinth.Forms
             UpdateView();
         }
 
+        /// <summary>
+        /// Стирает отметки пути.
+        /// </summary>
         void OnRubber(object sender, EventArgs e)
         {
             _maze.Clear();
             UpdateView();
         }
 
+        /// <summary>
+        /// Сохраняет длину пути в выбранный файл.
+        /// </summary>
         void OnSave(object sender, EventArgs e)
         {
             using (SaveFileDialog dialog = new SaveFileDialog())
@@ -271,6 +298,9 @@ namespace Anchor.Labyrinth.Forms
             }
         }
 
+        /// <summary>
+        /// Начинает игру героем или завершает ее.
+        /// </summary>
         void OnHero(object sender, EventArgs e)
         {
             if (_hero != null)
@@ -355,6 +385,9 @@ namespace Anchor.Labyrinth.Forms
             return true;
         }
 
+        /// <summary>
+        /// Рисует видимые ячейки текущего уровня, путь и героя.
+        /// </summary>
         void OnCanvasPaint(object sender, PaintEventArgs e)
         {
             if (_maze == null)
