@@ -37,6 +37,17 @@ namespace Anchor.Labyrinth.Tests
         }
 
         [Theory]
+        [InlineData("3 1 2\n&..\n\n.<@\n\n", 3)]
+        [InlineData("4 1 1\nN@N&\n\n", 8)]
+        public void PathIsFoundUpTheLevelsAndPastMonstersOfOtherBranches(string text, int length)
+        {
+            Maze maze = Mazes.FromText(text);
+
+            Assert.True(maze.Solve());
+            Assert.Equal(length, maze.PathLength);
+        }
+
+        [Theory]
         [InlineData(3, 0, 0, CellType.Start, "Больше чем одна стартовая точка.")]
         [InlineData(3, 0, 1, CellType.Finish, "Больше чем одна конечная точка.")]
         [InlineData(0, 0, 0, CellType.None, "Не задана начальная или конечная точка.")]

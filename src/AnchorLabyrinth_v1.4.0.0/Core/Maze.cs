@@ -389,12 +389,12 @@ namespace Anchor.Labyrinth.Core
 
             _els[startY, startX, startZ].Value = 0;
 
-            int Hero = HeroLife;
-            for (k = 0; k < SizeL; k++)
+            int[, ,] Hero = new int[SizeN, SizeM, SizeL];
+            Hero[startY, startX, startZ] = HeroLife;
+            bool flag = true;
+            for (N = 0; flag; N++)
             {
-                bool flag = true;
-                for (N = 0; flag; N++)
-                {
+                for (k = 0; k < SizeL; k++)
                     for (j = 0; j < SizeM; j++)
                         for (i = 0; i < SizeN; i++)
                             if (_els[i, j, k].Value == N &&
@@ -411,11 +411,11 @@ namespace Anchor.Labyrinth.Core
                                      ( _els[i, j - 1, k].Value > N + 1) &&
                                        _els[i, j - 1, k].Enabled )
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j - 1, k], HeroPower, Hero);
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j - 1, k], HeroPower, Hero[i, j, k]);
                                     if (foundMonster != null &&
                                         (_els[i, j - 1, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero -= foundMonster.Value.Value;
+                                        Hero[i, j - 1, k] = Hero[i, j, k] - foundMonster.Value.Value;
                                         _els[i, j - 1, k].Value = N + 1 + foundMonster.Value.Key;
                                         _els[i, j - 1, k].Prev = Cells[i, j, k];
                                     }
@@ -433,11 +433,11 @@ namespace Anchor.Labyrinth.Core
                                    )
                                 {
                                     KeyValuePair<int, int>? foundMonster = Fight(Cells[i - 1, j, k], HeroPower,
-                                            Hero);
+                                            Hero[i, j, k]);
                                     if (foundMonster != null &&
                                         (_els[i - 1, j, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero -= foundMonster.Value.Value;
+                                        Hero[i - 1, j, k] = Hero[i, j, k] - foundMonster.Value.Value;
                                         _els[i - 1, j, k].Value = N + 1 + foundMonster.Value.Key;
                                         _els[i - 1, j, k].Prev = Cells[i, j, k];
                                     }
@@ -454,11 +454,11 @@ namespace Anchor.Labyrinth.Core
                                        _els[i, j + 1, k].Enabled )
                                 {
                                     KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j + 1, k], HeroPower,
-                                            Hero);
+                                            Hero[i, j, k]);
                                     if (foundMonster != null &&
                                         (_els[i, j + 1, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero -= foundMonster.Value.Value;
+                                        Hero[i, j + 1, k] = Hero[i, j, k] - foundMonster.Value.Value;
                                         _els[i, j + 1, k].Value = N + 1 + foundMonster.Value.Key;
                                         _els[i, j + 1, k].Prev = Cells[i, j, k];
                                     }
@@ -473,10 +473,10 @@ namespace Anchor.Labyrinth.Core
                                     ( Cells[i + 1, j, k].CellType != CellType.WallAll ) && 
                                     (_els[i + 1, j, k].Value > N + 1) && _els[i + 1, j, k].Enabled)
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i + 1, j, k], HeroPower, Hero);
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i + 1, j, k], HeroPower, Hero[i, j, k]);
                                     if (foundMonster != null && (_els[i + 1, j, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero -= foundMonster.Value.Value;
+                                        Hero[i + 1, j, k] = Hero[i, j, k] - foundMonster.Value.Value;
                                         _els[i + 1, j, k].Value = N + 1 + foundMonster.Value.Key;
                                         _els[i + 1, j, k].Prev = Cells[i, j, k];
                                     }
@@ -488,10 +488,10 @@ namespace Anchor.Labyrinth.Core
                                        (Cells[i, j, k].CellType == CellType.StairsDown || Cells[i, j, k + 1].CellType == CellType.StairsUp) &&
                                        (_els[i, j, k + 1].Value > N + 1 ) && _els[i, j, k + 1].Enabled )
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k + 1], HeroPower, Hero);
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k + 1], HeroPower, Hero[i, j, k]);
                                     if (foundMonster != null && (_els[i, j, k + 1].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero -= foundMonster.Value.Value;
+                                        Hero[i, j, k + 1] = Hero[i, j, k] - foundMonster.Value.Value;
                                         _els[i, j, k + 1].Value = N + 1 + foundMonster.Value.Key;
                                         _els[i, j, k + 1].Prev = Cells[i, j, k];
                                     }
@@ -503,19 +503,18 @@ namespace Anchor.Labyrinth.Core
                                        (Cells[i, j, k].CellType == CellType.StairsUp || Cells[i, j, k - 1].CellType == CellType.StairsDown) &&
                                        (_els[i, j, k - 1].Value > N + 1 ) && _els[i, j, k - 1].Enabled )
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k - 1], HeroPower, Hero);
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k - 1], HeroPower, Hero[i, j, k]);
                                     if (foundMonster != null && (_els[i, j, k - 1].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero -= foundMonster.Value.Value;
+                                        Hero[i, j, k - 1] = Hero[i, j, k] - foundMonster.Value.Value;
                                         _els[i, j, k - 1].Value = N + 1 + foundMonster.Value.Key;
                                         _els[i, j, k - 1].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
                             }
-                    if ((N >= (SizeM * SizeN * (k + 1) * (241/HeroPower)))) 
-                        flag = false;
-                }
+                if ((N >= (SizeM * SizeN * SizeL * (241/HeroPower)))) 
+                    flag = false;
             }
 
             PathLength = _els[targetY, targetX, targetZ].Value;
