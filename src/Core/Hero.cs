@@ -202,16 +202,16 @@ namespace Anchor.Labyrinth.Core
             }
         }
 
-        public bool CanF
+        public bool CanFight
         {
             get
             {
                 return FightMode;
             }
         }
-        public void Figh()
+        public void Fight()
         {
-            if (CanF)
+            if (CanFight)
             {
                 _currentHealth -= MonsterPower;
                 MonsterHealth -= Power;

@@ -368,7 +368,7 @@ namespace Anchor.Labyrinth.Forms
                     _hero.ChangeLevel();
                     break;
                 case Keys.Space:
-                    _hero.Figh();
+                    _hero.Fight();
                     break;
                 default:
                     return base.ProcessCmdKey(ref msg, keyData);

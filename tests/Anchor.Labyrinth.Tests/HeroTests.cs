@@ -65,7 +65,7 @@ namespace Anchor.Labyrinth.Tests
             hero.MoveRight();
             Assert.Equal(2, hero.Location.Column);
             for (int i = 0; i < 3; i++)
-                hero.Figh();
+                hero.Fight();
 
             Assert.False(hero.FightMode);
             Assert.True(hero.MonsterHealth <= 0);
@@ -84,7 +84,7 @@ namespace Anchor.Labyrinth.Tests
             hero.FightMode = true;
 
             for (int i = 0; i < 5; i++)
-                hero.Figh();
+                hero.Fight();
 
             Assert.True(hero.CurrentHealth <= 0);
             Assert.Equal(116 - 50, hero.MonsterHealth);
