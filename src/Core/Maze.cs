@@ -51,7 +51,7 @@ namespace Anchor.Labyrinth.Core
         int _sN;
         int _sM;
         int _sL;
-        int _k;
+        int _pathLength;
         Cell[, ,] _cells;
         int HeroPower = 10;
         int HeroLife = 100;
@@ -264,10 +264,10 @@ namespace Anchor.Labyrinth.Core
         /// </summary>
         public int PathLength
         {
-            get { return _k; }
+            get { return _pathLength; }
             private set
             {
-                _k = value;
+                _pathLength = value;
             }
         }
 
@@ -377,30 +377,30 @@ namespace Anchor.Labyrinth.Core
             int N = 0;
 
             #region Элементы для отслеживания прохода
-            SearchNode[, ,] _els = new SearchNode[SizeN, SizeM, SizeL];
+            SearchNode[, ,] nodes = new SearchNode[SizeN, SizeM, SizeL];
             for (k = 0; k < SizeL; k++)
                 for (i = 0; i < SizeN; i++)
                     for (j = 0; j < SizeM; j++)
                     {
-                        _els[i, j, k].Value = int.MaxValue;
-                        _els[i, j, k].Enabled = true;
+                        nodes[i, j, k].Value = int.MaxValue;
+                        nodes[i, j, k].Enabled = true;
                     }
             #endregion
 
-            _els[startY, startX, startZ].Value = 0;
+            nodes[startY, startX, startZ].Value = 0;
 
-            int[, ,] Hero = new int[SizeN, SizeM, SizeL];
-            Hero[startY, startX, startZ] = HeroLife;
+            int[, ,] heroHealth = new int[SizeN, SizeM, SizeL];
+            heroHealth[startY, startX, startZ] = HeroLife;
             bool flag = true;
             for (N = 0; flag; N++)
             {
                 for (k = 0; k < SizeL; k++)
                     for (j = 0; j < SizeM; j++)
                         for (i = 0; i < SizeN; i++)
-                            if (_els[i, j, k].Value == N &&
-                                _els[i, j, k].Enabled)
+                            if (nodes[i, j, k].Value == N &&
+                                nodes[i, j, k].Enabled)
                             {
-                                _els[i, j, k].Enabled = false;
+                                nodes[i, j, k].Enabled = false;
 
                                 #region Проверка возможности прохода влево
                                 if ( ( j - 1 >= 0 ) && 
@@ -408,16 +408,16 @@ namespace Anchor.Labyrinth.Core
                                      ( Cells[i, j, k].CellType != CellType.WallAll ) &&
                                      ( Cells[i, j - 1, k].CellType != CellType.WallRight ) &&
                                      ( Cells[i, j - 1, k].CellType != CellType.WallAll ) &&
-                                     ( _els[i, j - 1, k].Value > N + 1) &&
-                                       _els[i, j - 1, k].Enabled )
+                                     ( nodes[i, j - 1, k].Value > N + 1) &&
+                                       nodes[i, j - 1, k].Enabled )
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j - 1, k], HeroPower, Hero[i, j, k]);
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j - 1, k], HeroPower, heroHealth[i, j, k]);
                                     if (foundMonster != null &&
-                                        (_els[i, j - 1, k].Value > N + 1 + foundMonster.Value.Key))
+                                        (nodes[i, j - 1, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero[i, j - 1, k] = Hero[i, j, k] - foundMonster.Value.Value;
-                                        _els[i, j - 1, k].Value = N + 1 + foundMonster.Value.Key;
-                                        _els[i, j - 1, k].Prev = Cells[i, j, k];
+                                        heroHealth[i, j - 1, k] = heroHealth[i, j, k] - foundMonster.Value.Value;
+                                        nodes[i, j - 1, k].Value = N + 1 + foundMonster.Value.Key;
+                                        nodes[i, j - 1, k].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
@@ -428,18 +428,18 @@ namespace Anchor.Labyrinth.Core
                                      ( Cells[i, j, k].CellType != CellType.WallAll ) &&
                                      ( Cells[i - 1, j, k].CellType != CellType.WallBottom ) &&
                                      ( Cells[i - 1, j, k].CellType != CellType.WallAll ) &&
-                                     ( _els[i - 1, j, k].Value > N + 1 ) && 
-                                       _els[i - 1, j, k].Enabled 
+                                     ( nodes[i - 1, j, k].Value > N + 1 ) && 
+                                       nodes[i - 1, j, k].Enabled 
                                    )
                                 {
                                     KeyValuePair<int, int>? foundMonster = Fight(Cells[i - 1, j, k], HeroPower,
-                                            Hero[i, j, k]);
+                                            heroHealth[i, j, k]);
                                     if (foundMonster != null &&
-                                        (_els[i - 1, j, k].Value > N + 1 + foundMonster.Value.Key))
+                                        (nodes[i - 1, j, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero[i - 1, j, k] = Hero[i, j, k] - foundMonster.Value.Value;
-                                        _els[i - 1, j, k].Value = N + 1 + foundMonster.Value.Key;
-                                        _els[i - 1, j, k].Prev = Cells[i, j, k];
+                                        heroHealth[i - 1, j, k] = heroHealth[i, j, k] - foundMonster.Value.Value;
+                                        nodes[i - 1, j, k].Value = N + 1 + foundMonster.Value.Key;
+                                        nodes[i - 1, j, k].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
@@ -450,17 +450,17 @@ namespace Anchor.Labyrinth.Core
                                      ( Cells[i, j, k].CellType != CellType.WallAll  ) &&
                                      ( Cells[i, j + 1, k].CellType != CellType.WallLeft ) &&
                                      ( Cells[i, j + 1, k].CellType != CellType.WallAll ) &&
-                                     ( _els[i, j + 1, k].Value > N + 1 ) &&
-                                       _els[i, j + 1, k].Enabled )
+                                     ( nodes[i, j + 1, k].Value > N + 1 ) &&
+                                       nodes[i, j + 1, k].Enabled )
                                 {
                                     KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j + 1, k], HeroPower,
-                                            Hero[i, j, k]);
+                                            heroHealth[i, j, k]);
                                     if (foundMonster != null &&
-                                        (_els[i, j + 1, k].Value > N + 1 + foundMonster.Value.Key))
+                                        (nodes[i, j + 1, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero[i, j + 1, k] = Hero[i, j, k] - foundMonster.Value.Value;
-                                        _els[i, j + 1, k].Value = N + 1 + foundMonster.Value.Key;
-                                        _els[i, j + 1, k].Prev = Cells[i, j, k];
+                                        heroHealth[i, j + 1, k] = heroHealth[i, j, k] - foundMonster.Value.Value;
+                                        nodes[i, j + 1, k].Value = N + 1 + foundMonster.Value.Key;
+                                        nodes[i, j + 1, k].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
@@ -471,14 +471,14 @@ namespace Anchor.Labyrinth.Core
                                     (Cells[i,j, k].CellType != CellType.WallAll  ) && 
                                     ( Cells[i + 1, j, k].CellType != CellType.WallTop ) && 
                                     ( Cells[i + 1, j, k].CellType != CellType.WallAll ) && 
-                                    (_els[i + 1, j, k].Value > N + 1) && _els[i + 1, j, k].Enabled)
+                                    (nodes[i + 1, j, k].Value > N + 1) && nodes[i + 1, j, k].Enabled)
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i + 1, j, k], HeroPower, Hero[i, j, k]);
-                                    if (foundMonster != null && (_els[i + 1, j, k].Value > N + 1 + foundMonster.Value.Key))
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i + 1, j, k], HeroPower, heroHealth[i, j, k]);
+                                    if (foundMonster != null && (nodes[i + 1, j, k].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero[i + 1, j, k] = Hero[i, j, k] - foundMonster.Value.Value;
-                                        _els[i + 1, j, k].Value = N + 1 + foundMonster.Value.Key;
-                                        _els[i + 1, j, k].Prev = Cells[i, j, k];
+                                        heroHealth[i + 1, j, k] = heroHealth[i, j, k] - foundMonster.Value.Value;
+                                        nodes[i + 1, j, k].Value = N + 1 + foundMonster.Value.Key;
+                                        nodes[i + 1, j, k].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
@@ -486,14 +486,14 @@ namespace Anchor.Labyrinth.Core
                                 #region Проверка возможности прохода на этаж выше
                                 if ( ( k + 1 < SizeL ) &&
                                        (Cells[i, j, k].CellType == CellType.StairsDown || Cells[i, j, k + 1].CellType == CellType.StairsUp) &&
-                                       (_els[i, j, k + 1].Value > N + 1 ) && _els[i, j, k + 1].Enabled )
+                                       (nodes[i, j, k + 1].Value > N + 1 ) && nodes[i, j, k + 1].Enabled )
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k + 1], HeroPower, Hero[i, j, k]);
-                                    if (foundMonster != null && (_els[i, j, k + 1].Value > N + 1 + foundMonster.Value.Key))
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k + 1], HeroPower, heroHealth[i, j, k]);
+                                    if (foundMonster != null && (nodes[i, j, k + 1].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero[i, j, k + 1] = Hero[i, j, k] - foundMonster.Value.Value;
-                                        _els[i, j, k + 1].Value = N + 1 + foundMonster.Value.Key;
-                                        _els[i, j, k + 1].Prev = Cells[i, j, k];
+                                        heroHealth[i, j, k + 1] = heroHealth[i, j, k] - foundMonster.Value.Value;
+                                        nodes[i, j, k + 1].Value = N + 1 + foundMonster.Value.Key;
+                                        nodes[i, j, k + 1].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
@@ -501,14 +501,14 @@ namespace Anchor.Labyrinth.Core
                                 #region Проверка возможности прохода на этаж ниже
                                 if ( ( k - 1 >= 0 ) && 
                                        (Cells[i, j, k].CellType == CellType.StairsUp || Cells[i, j, k - 1].CellType == CellType.StairsDown) &&
-                                       (_els[i, j, k - 1].Value > N + 1 ) && _els[i, j, k - 1].Enabled )
+                                       (nodes[i, j, k - 1].Value > N + 1 ) && nodes[i, j, k - 1].Enabled )
                                 {
-                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k - 1], HeroPower, Hero[i, j, k]);
-                                    if (foundMonster != null && (_els[i, j, k - 1].Value > N + 1 + foundMonster.Value.Key))
+                                    KeyValuePair<int, int>? foundMonster = Fight(Cells[i, j, k - 1], HeroPower, heroHealth[i, j, k]);
+                                    if (foundMonster != null && (nodes[i, j, k - 1].Value > N + 1 + foundMonster.Value.Key))
                                     {
-                                        Hero[i, j, k - 1] = Hero[i, j, k] - foundMonster.Value.Value;
-                                        _els[i, j, k - 1].Value = N + 1 + foundMonster.Value.Key;
-                                        _els[i, j, k - 1].Prev = Cells[i, j, k];
+                                        heroHealth[i, j, k - 1] = heroHealth[i, j, k] - foundMonster.Value.Value;
+                                        nodes[i, j, k - 1].Value = N + 1 + foundMonster.Value.Key;
+                                        nodes[i, j, k - 1].Prev = Cells[i, j, k];
                                     }
                                 }
                                 #endregion
@@ -517,14 +517,14 @@ namespace Anchor.Labyrinth.Core
                     flag = false;
             }
 
-            PathLength = _els[targetY, targetX, targetZ].Value;
+            PathLength = nodes[targetY, targetX, targetZ].Value;
             for (k = 0; k < SizeL; k++)
                 for (i = 0; i < SizeN; i++)
                     for (j = 0; j < SizeM; j++)
                     {
-                        if (_els[i, j,k].Value == int.MaxValue)
+                        if (nodes[i, j,k].Value == int.MaxValue)
                             Cells[i, j, k].PathType = PathType.None;
-                        else if (_els[i, j, k].Value > -1)
+                        else if (nodes[i, j, k].Value > -1)
                             Cells[i, j, k].PathType = PathType.Accessible;
                     }
 
@@ -533,19 +533,19 @@ namespace Anchor.Labyrinth.Core
             int x = targetX, y = targetY, z = targetZ;
             do
             {
-                if (_els[y, x, z].Prev != null)
+                if (nodes[y, x, z].Prev != null)
                 {
-                    SearchNode el = _els[y, x, z];
-                    x = el.Prev.Column;
-                    y = el.Prev.Row;
-                    z = el.Prev.Level;
-                    el.Prev.PathType = PathType.Better;
+                    SearchNode node = nodes[y, x, z];
+                    x = node.Prev.Column;
+                    y = node.Prev.Row;
+                    z = node.Prev.Level;
+                    node.Prev.PathType = PathType.Better;
                 }
                 else
                 {
                     return;
                 }
-            } while (x != startX || y != startY || z != startZ || _els[y, x, z].Prev != null);
+            } while (x != startX || y != startY || z != startZ || nodes[y, x, z].Prev != null);
             #endregion
         }
         private KeyValuePair<int, int>? Fight(Cell cell, int power, int health)
